@@ -73,5 +73,6 @@ public class Loading : Singleton<Loading>
 	
 	public void GotoSceneLevel(int x)
 	{
+		GameSelectScript.Single.GotoSceneLevel(x);
 	}
 }

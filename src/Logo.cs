@@ -81,9 +81,8 @@ public class Logo:MonoBehaviour
 
     void YinZhang()
     {
-        // Shares the y source with YDropDown, so it interrupts that sound.
-        y.clip = Resources.Load("Sound/Logo/YinZhang") as AudioClip;
-        y.Play();
+        yz.clip = Resources.Load("Sound/Logo/YinZhang") as AudioClip;
+        yz.Play();
     }
 
     void PlaySound2Baby()

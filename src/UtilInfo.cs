@@ -36,7 +36,7 @@ public class UtilInfo
 		case SystemLanguage.Faroese :
 			return "fo";
 		case SystemLanguage.Finnish :
-			return "fu";
+			return "fi";
 		case SystemLanguage.French :
 			return "fr";
 		case SystemLanguage.German :
