@@ -42,6 +42,8 @@ namespace UnityEngine
             pendingLevel = null;
             quit = false;
             Time.time = 0f;
+            Input.held = Input.wasHeld = false;
+            Input.keys.Clear();
         }
 
         /// Loads a scene at once, as the first scene is loaded.
