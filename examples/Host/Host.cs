@@ -9,11 +9,12 @@ public static class Host
 {
     public const float Frame = 1f / 30f;
 
-    /// Starts afresh at the named scene: Android, 1024x768.
+    /// Starts afresh at the named scene: Android, English, 1024x768.
     public static void Start(string scene)
     {
         Engine.Reset();
         Application.platform = RuntimePlatform.Android;
+        Application.systemLanguage = SystemLanguage.English;
         Screen.width = 1024;
         Screen.height = 768;
         Engine.sceneBuilder = Scenes.Build;
