@@ -31,7 +31,7 @@ namespace UnityEngine
             if (output != null) output(line);
         }
 
-        /// Destroys everything and starts the clock again.
+        /// Destroys everything and seeds Random afresh; the clock goes on, as Unity's does.
         public static void Reset()
         {
             foreach (GameObject g in objects.ToArray()) g.dontDestroy = false;
@@ -41,7 +41,7 @@ namespace UnityEngine
             log.Clear();
             pendingLevel = null;
             quit = false;
-            Time.time = 0f;
+            Random.seed = 0;
             Input.held = Input.wasHeld = false;
             Input.keys.Clear();
         }

@@ -87,6 +87,25 @@ public class StartTests
     }
 
     [Fact]
+    public void BackFromAGameGoesToSelectAndTheWeedGameRemovesItsRain()
+    {
+        Host.Start("Weed");
+        Host.Run("wait 2.9");
+        Host.Run("tap -452 324");
+        Assert.NotNull(RainRoot.Single);
+        Host.Run("wait 0.2");
+        Host.Run("tap -452 324");
+        Assert.Null(RainRoot.Single);
+        Host.Run("wait 2");
+        Assert.Equal("Select", Application.loadedLevelName);
+
+        Host.Start("Sport");
+        Host.Run("key Escape");
+        Host.Run("wait 2");
+        Assert.Equal("Select", Application.loadedLevelName);
+    }
+
+    [Fact]
     public void BackKeyGoesFromSelectToTheTitleAndQuitsThere()
     {
         Host.Start("Select");
