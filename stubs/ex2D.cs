@@ -23,7 +23,7 @@ public class exAtlas : ScriptableObject
 
 public class exPlane : MonoBehaviour
 {
-    public enum Anchor { TopLeft, TopCenter, TopRight, MidLeft, MidCenter, MidRight, BotLeft, BotCenter, BotRight }
+    public enum Anchor { TopLeft, MidCenter }
 
     public Anchor anchor = Anchor.MidCenter;
 }

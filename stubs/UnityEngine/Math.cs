@@ -109,7 +109,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(System.Math.PI / 180.0);
 
         public static float Abs(float f) { return System.Math.Abs(f); }
-        public static float Min(float a, float b) { return a < b ? a : b; }
         public static float Clamp01(float f) { return f < 0f ? 0f : f > 1f ? 1f : f; }
 
         public static float MoveTowards(float current, float target, float maxDelta)

@@ -221,13 +221,13 @@ namespace UnityEngine
         public AddComponentMenu(string menuName) { }
     }
 
-    public enum KeyCode { None, Backspace, Escape }
+    public enum KeyCode { Backspace, Escape }
 
-    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsEditor, Android }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-    public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+    public enum WrapMode { Once, Loop }
 
     public enum SystemLanguage
     {
