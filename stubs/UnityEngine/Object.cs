@@ -57,8 +57,6 @@ namespace UnityEngine
         public bool active = true;
         public Transform transform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;

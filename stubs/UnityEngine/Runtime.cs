@@ -118,8 +118,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     /// Moves by its velocity each frame; the first collision stops it for good.
