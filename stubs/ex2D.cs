@@ -1,6 +1,6 @@
 // Stand-in for the ex2D sprite plug-in, written from its callers: atlases of named elements,
 // sprites that show one element of an atlas, and sprite animations that step a sprite through
-// the frames of a clip. Nothing is drawn.
+// the frames of a clip, sending the event a frame carries. Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -58,6 +58,9 @@ public class exSpriteAnimClip : ScriptableObject
         public exAtlas atlas;
         public int index;
         public float length;
+        /// When set, the method sent to the animation's object, with eventInt, as the frame shows.
+        public string eventName;
+        public int eventInt;
     }
 
     public List<FrameInfo> frameInfos = new List<FrameInfo>();
@@ -75,6 +78,7 @@ public class exSpriteAnimation : MonoBehaviour
     public bool playAutomatically;
 
     exSpriteAnimClip playing;
+    int frame;
     float time;
     exAtlas srcAtlas;
     int srcIndex;
@@ -98,7 +102,7 @@ public class exSpriteAnimation : MonoBehaviour
         srcIndex = s.index;
         playing = clip;
         time = 0f;
-        Show(clip, 0);
+        ShowFrame(0);
     }
 
     public void Stop() { playing = null; }
@@ -131,6 +135,14 @@ public class exSpriteAnimation : MonoBehaviour
         }
         int i = 0;
         for (float t = playing.frameInfos[0].length; t <= time; t += playing.frameInfos[i].length) i++;
-        Show(playing, i);
+        if (i != frame) ShowFrame(i);
+    }
+
+    void ShowFrame(int n)
+    {
+        frame = n;
+        Show(playing, n);
+        exSpriteAnimClip.FrameInfo f = playing.frameInfos[n];
+        if (f.eventName != null) gameObject.SendMessage(f.eventName, f.eventInt);
     }
 }

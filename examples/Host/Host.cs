@@ -53,8 +53,10 @@ public static class Host
 
     public static void Drag(float x1, float y1, float x2, float y2)
     {
+        // A finger moves at most 10 units a frame, in 10 steps at the least.
+        int n = Math.Max(10, (int)Math.Ceiling(Vector3.Distance(new Vector3(x1, y1), new Vector3(x2, y2)) / 10));
         Press(x1, y1, true);
-        for (int i = 1; i <= 10; i++) Press(x1 + (x2 - x1) * i / 10, y1 + (y2 - y1) * i / 10, true);
+        for (int i = 1; i <= n; i++) Press(x1 + (x2 - x1) * i / n, y1 + (y2 - y1) * i / n, true);
         Press(x2, y2, false);
     }
 

@@ -6,6 +6,26 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+    /// The seesaw Animator's clips, one for each value of its "run": each frame n calls
+    /// AnimationPlayFrame(n) and SetFrameSprite(n). 3 loops frames 0 to 7, 1 goes to frame 2 and
+    /// stays, 2 does so with frame 6, 0 stays at frame 0.
+    class SeesawClips : MonoBehaviour
+    {
+        float time;
+        int frame = -1;
+
+        void Update()
+        {
+            int run = GetComponent<Animator>().GetInteger("run");
+            time += Time.deltaTime;
+            int n = run == 3 ? (int)(time * 6) % 8 : run == 1 ? 2 : run == 2 ? 6 : 0;
+            if (n == frame) return;
+            frame = n;
+            gameObject.SendMessage("AnimationPlayFrame", n);
+            gameObject.SendMessage("SetFrameSprite", n);
+        }
+    }
+
     static void Sport()
     {
         Common(1);
@@ -15,7 +35,8 @@ public static partial class Scenes
             for (int i = 0; i <= 13; i++) frames.Add(a + i);
         exAtlas roles = Atlas(frames.ToArray());
         exAtlas sport = Atlas("sport_32", "sport_33", "sport_34", "sport_35", "sport_36", "shan_0", "shan_1", "daxiang", "pool",
-            "qiaoqiaoban", "tantanchuang_0", "tantanchuang_1", "fengche", "fengche_dong", "hezi_0", "hezi_1", "yazi");
+            "qiaoqiaoban_0", "qiaoqiaoban_1", "qiaoqiaoban_2", "qiaoqiaoban_3", "qiaoqiaoban_4", "qiaoqiaoban_5", "qiaoqiaoban_6",
+            "qiaoqiaoban_7", "tantanchuang_0", "tantanchuang_1", "fengche", "fengche_dong", "hezi_0", "hezi_1", "yazi");
         exSpriteAnimClip Clip(string name, exAtlas atlas, WrapMode wrap, params string[] names)
         {
             exSpriteAnimClip c = Extern.getSportRoleAnimClip(atlas, names);
@@ -62,10 +83,12 @@ public static partial class Scenes
         pool.AddComponent<SportPooling>().boxRect = Box(Obj("boxRect", 0, 0, 0, pool), 260, 100);
 
         GameObject seesaw = Obj("QiaoQiaoBan", 330, -20);
-        Sprite(seesaw, sport, "qiaoqiaoban");
+        Sprite(seesaw, sport, "qiaoqiaoban_0");
         Box(seesaw, 300, 160);
         seesaw.AddComponent<Animator>();
-        seesaw.AddComponent<exSpriteAnimation>();
+        seesaw.AddComponent<SeesawClips>();
+        Anim(seesaw, Clip("qiaoqiaoban", sport, WrapMode.Loop, "qiaoqiaoban_0", "qiaoqiaoban_1", "qiaoqiaoban_2", "qiaoqiaoban_3",
+            "qiaoqiaoban_4", "qiaoqiaoban_5", "qiaoqiaoban_6", "qiaoqiaoban_7"));
         SportQiaoQiaoBan q = seesaw.AddComponent<SportQiaoQiaoBan>();
         q.LeftRole = Sprite(Obj("LeftRole", -100, 0, -1, seesaw), roles, "hippo_2");
         q.RightRole = Sprite(Obj("RightRole", 100, 0, -1, seesaw), roles, "hippo_2");
@@ -73,7 +96,15 @@ public static partial class Scenes
         GameObject bed = Obj("TanTanChuang", 200, 140);
         Sprite(bed, sport, "tantanchuang_0");
         Box(bed, 200, 100);
-        Anim(bed, Clip("tantanchuang", sport, WrapMode.Loop, "tantanchuang_1", "tantanchuang_0"));
+        // Each of its 11 frames calls BouncePosition with its own index.
+        exSpriteAnimClip bounce = Clip("tantanchuang", sport, WrapMode.Loop, "tantanchuang_1", "tantanchuang_0", "tantanchuang_1",
+            "tantanchuang_0", "tantanchuang_1", "tantanchuang_0", "tantanchuang_1", "tantanchuang_0", "tantanchuang_1", "tantanchuang_0", "tantanchuang_1");
+        for (int i = 0; i < 11; i++)
+        {
+            bounce.frameInfos[i].eventName = "BouncePosition";
+            bounce.frameInfos[i].eventInt = i;
+        }
+        Anim(bed, bounce);
         SportTanTanChuang t = bed.AddComponent<SportTanTanChuang>();
         GameObject bouncer = Obj("roleSprite", 0, 0, -1, bed);
         t.roleSprite = Sprite(bouncer, roles, "hippo_8");

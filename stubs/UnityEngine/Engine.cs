@@ -31,7 +31,8 @@ namespace UnityEngine
             if (output != null) output(line);
         }
 
-        /// Destroys everything and seeds Random afresh; the clock goes on, as Unity's does.
+        /// Destroys everything, seeds Random afresh and starts the clock again, so that a start
+        /// plays the same whatever ran before it.
         public static void Reset()
         {
             foreach (GameObject g in objects.ToArray()) g.dontDestroy = false;
@@ -42,6 +43,7 @@ namespace UnityEngine
             pendingLevel = null;
             quit = false;
             Random.seed = 0;
+            Time.time = 0f;
             Input.held = Input.wasHeld = false;
             Input.keys.Clear();
         }

@@ -21,7 +21,7 @@ public class GardenTests
         Host.Start("Select");
         Run("wait 3.5", "tap 110 0", "wait 5",
             "drag 410 150 -200 -200", "wait 1.5", "drag 410 150 0 -200", "wait 1.5", "drag 410 150 200 -200", "wait 2.5",
-            "drag 410 150 200 -170", "drag 200 -170 0 -170", "drag 0 -170 -200 -170", "wait 1.5",
+            "drag 410 150 -200 -170", "drag -200 -170 0 -170", "drag 0 -170 200 -170", "wait 1.5",
             "drag 410 150 260 -140", "drag 260 -140 260 -140", "drag 260 -140 60 -140", "drag 60 -140 60 -140",
             "drag 60 -140 -140 -140", "drag -140 -140 -140 -140", "wait 1");
         // Each plant is the one of the seed its hole took.

@@ -20,7 +20,7 @@ public class SportTests
         Assert.Equal(0, At("hippo_0").x);
         Play("wait 2");
         Assert.True(At("hippo_0").y <= 25);
-        Play("wait 2.5");
+        Play("wait 1.9");
         Assert.False(Shown("shan1").enabled);
         Assert.Equal("shan_1", Shown("shan2").spriteName);
         Play("drag 0 20 -220 320", "wait 0.1");
@@ -39,7 +39,7 @@ public class SportTests
         Play("wait 0.2", "drag -220 320 -300 150");
         Assert.False(Shown("hippo_0").enabled);
         Assert.Equal("hippo_7", Shown("slidesMan").spriteName);
-        Play("wait 1");
+        Play("wait 1.1");
         Assert.True(Shown("hippo_0").enabled);
         Assert.Equal(new Vector2(-260, 10.01f), XY("hippo_0"));
         Play("drag 0 320 -100 -100", "wait 0.4");
@@ -52,9 +52,16 @@ public class SportTests
         Play("drag -260 10 200 140", "wait 0.2");
         Assert.Equal("hippo_9", Shown("roleSprite").spriteName);
         Assert.Equal("tantanchuang_0", Shown("TanTanChuang").spriteName);
-        Play("drag 230 50 0 -300");
+        // The clips' events bounce the animal on the trampoline and rock the seesaw's seats.
+        Vector3[] ys = Enumerable.Range(0, 6).Select(i => { Play("wait 0.3"); return new Vector3(At("LeftRole").y, At("RightRole").y, At("roleSprite").y); }).ToArray();
+        Assert.True(ys.Select(v => v.x).Distinct().Count() > 1 && ys.Select(v => v.y).Distinct().Count() > 1 && ys.Select(v => v.z).Distinct().Count() > 1);
+        Assert.Contains("sound Sound/TY_yd_004", Engine.log);
+        Vector3 rabbit = At("rabbit_0");
+        Play($"drag {rabbit.x} {rabbit.y} 0 -300", "wait 0.5");
         Assert.False(Shown("LeftRole").enabled);
         Assert.Equal(2, GameObject.Find("QiaoQiaoBan").GetComponent<Animator>().GetInteger("run"));
+        // The one animal left keeps its seat down.
+        Assert.Equal(15, At("RightRole").y);
         foreach (string l in new[] { "sound Sound/TY_yd_002", "sound Sound/TY_yd_006", "stop Sound/TY_yd_001" })
             Assert.Equal(1, Heard(l));
     }

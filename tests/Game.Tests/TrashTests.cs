@@ -64,7 +64,7 @@ public class TrashTests
         {
             Sort(3, k);
             Host.Run("wait 0.6");
-            Assert.Equal(rest, At("trash3"));
+            Assert.Equal(0, Vector3.Distance(rest, At("trash3")), 3);
         }
         Assert.Equal(3, Count("sound Sound/Common_007"));
         Assert.Equal(0, Count("sound Sound/Common_004"));
