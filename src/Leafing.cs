@@ -146,6 +146,7 @@ public class Leafing : MonoBehaviour
         }
         else if (other.gameObject.tag == Configuration.TAG_Dustpan)
         {
+            collider.enabled = false;
             Destroy(this.gameObject);
             Singleton<GameWeedManager>.Single.NotificationDestroyLeafing();
 
@@ -173,10 +174,10 @@ public class Leafing : MonoBehaviour
     void LitterRorato()
     {
         Vector3 r = transform.eulerAngles;
-        if (Mathf.Abs(r.z - disoulajiao.z) > 3f)
+        if (Mathf.Abs(Mathf.DeltaAngle(r.z, disoulajiao.z)) > 3f)
         {
             // Turns at most 11 degrees per frame, not per second.
-            r.z = Mathf.MoveTowards(r.z, disoulajiao.z, 11f);
+            r.z = Mathf.MoveTowardsAngle(r.z, disoulajiao.z, 11f);
         }
         transform.eulerAngles = r;
     }

@@ -19,6 +19,14 @@ public class SportDaXiang : SportBase {
 	}
 	public override void BreakAwayRoles(RoleScript gs)
 	{
+		if(gs==tempRoles)
+		{
+			CancelInvoke("SlidesToChannel");
+			GetComponent<Animator>().SetInteger("Run",2);
+			gs.OnExitDaXiang();
+			slidesMan.enabled=false;
+			tempRoles = null;
+		}
 		LineUpRemoveOne(gs);
 	}
 	

@@ -243,7 +243,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < cs.Count; j++)
                 {
                     Collider a = cs[i], b = cs[j];
-                    if (a.destroyed || b.destroyed || !a.bounds.Intersects(b.bounds)) continue;
+                    if (a.destroyed || b.destroyed || !a.enabled || !b.enabled || !a.bounds.Intersects(b.bounds)) continue;
                     KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
                     now.Add(pair);
                     bool first = !touching.Contains(pair);

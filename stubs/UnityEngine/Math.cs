@@ -112,6 +112,17 @@ namespace UnityEngine
         {
             return Abs(target - current) <= maxDelta ? target : current + System.Math.Sign(target - current) * maxDelta;
         }
+
+        /// The shortest turn from one angle to another, in -180..180 degrees.
+        public static float DeltaAngle(float current, float target)
+        {
+            return ((target - current) % 360f + 540f) % 360f - 180f;
+        }
+
+        public static float MoveTowardsAngle(float current, float target, float maxDelta)
+        {
+            return MoveTowards(current, current + DeltaAngle(current, target), maxDelta);
+        }
     }
 
     public static class Random

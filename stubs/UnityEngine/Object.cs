@@ -176,6 +176,8 @@ namespace UnityEngine
         {
             Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Time.time + time, repeat = repeatRate });
         }
+
+        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
     }
 
     public class Transform : Component

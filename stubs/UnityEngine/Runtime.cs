@@ -96,7 +96,7 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool isTrigger;
+        public bool isTrigger, enabled = true;
 
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }

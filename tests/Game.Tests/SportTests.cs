@@ -67,6 +67,17 @@ public class SportTests
     }
 
     [Fact]
+    public void AnAnimalTakenOffTheSlideEarlyIsLetGo()
+    {
+        Host.Start("Sport");
+        Play("wait 0.2", "drag -220 320 -190 30", "drag -190 30 -170 -100", "drag -110 320 -190 200", "drag -190 200 -200 290", "wait 1.2");
+        Assert.Equal(new Vector2(-150, -120), XY("hippo_0"));
+        Assert.Null(GameObject.Find("penguin_0"));
+        Play("drag 0 320 -190 200");
+        Assert.Equal("pig_7", Shown("slidesMan").spriteName);
+    }
+
+    [Fact]
     public void WindmillBoxAndDuckAnswerATap()
     {
         Host.Start("Sport");
