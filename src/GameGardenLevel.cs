@@ -49,6 +49,6 @@ public class GameGardenLevel : Singleton<GameGardenLevel>
 
 	void EndGameRunning()
 	{
-		Singleton<GameSelectScript>.Single.GotoSceneLevel(1);
+		GameSelectScript.Single.GotoSceneLevel(1);
 	}
 }

@@ -61,6 +61,6 @@ public class GameTrash : Singleton<GameTrash> {
 	//结束游戏
 	private void EndGameRunning()
 	{
-		Singleton<GameSelectScript>.Single.GotoSceneLevel(1);
+		GameSelectScript.Single.GotoSceneLevel(1);
 	}
 }

@@ -94,12 +94,12 @@ public class GameWeedManager : Singleton<GameWeedManager>
 
     void GameBeginRainEffect()
     {
-        Singleton<RainRoot>.Single.BeginRainEffect();
+        RainRoot.Single.BeginRainEffect();
     }
 
     void GameEndRainEffect()
     {
-        Singleton<RainRoot>.Single.EndRainEffect();
+        RainRoot.Single.EndRainEffect();
     }
 
     void Start()
@@ -114,7 +114,7 @@ public class GameWeedManager : Singleton<GameWeedManager>
 
     void WaitForWinding()
     {
-        Singleton<Winding>.Single.StartWinding();
+        Winding.Single.StartWinding();
         // Leaves spawn 2 s after the wind starts, when Winding's 2 s animation ends.
         Invoke("InitLeafingDown", 2f);
     }
@@ -142,7 +142,7 @@ public class GameWeedManager : Singleton<GameWeedManager>
         ++leafcount;
         if (leafcount >= listLeafQueue.Count)
         {
-            Singleton<WeedBroom>.Single.ReceiveShow();
+            WeedBroom.Single.ReceiveShow();
         }
     }
 
@@ -210,7 +210,7 @@ public class GameWeedManager : Singleton<GameWeedManager>
         if (destroyLeafCount >= this.leafcount)
         {
             // From the last leaf: star at 1 s, rain from 2.5 s to 8.5 s, weeds at 10 s.
-            TouchSingleBase<MoveBroom>.Single.DestroyMyself();
+            MoveBroom.Single.DestroyMyself();
             Invoke("PlayStarEffect",1f);
             Invoke("BeginSectionOfRainning", 2.5f);
             Invoke("EndSectionOfRainning", 8.5f);
@@ -232,7 +232,7 @@ public class GameWeedManager : Singleton<GameWeedManager>
 
     void EndTheGameRunning()
     {
-        Singleton<GameSelectScript>.Single.GotoSceneLevel(1);
+        GameSelectScript.Single.GotoSceneLevel(1);
     }
 
     void PlayStarEffect()
@@ -243,16 +243,16 @@ public class GameWeedManager : Singleton<GameWeedManager>
 
     void BeginSectionOfRainning()
     {
-        Singleton<RainRoot>.Single.BeginRainEffect();
+        RainRoot.Single.BeginRainEffect();
     }
 
     void EndSectionOfRainning()
     {
-        Singleton<RainRoot>.Single.EndRainEffect();
+        RainRoot.Single.EndRainEffect();
     }
 
     void GrowingWeeds()
     {
-        Singleton<WeedingOrigin>.Single.ShowMyself();
+        WeedingOrigin.Single.ShowMyself();
     }
 }

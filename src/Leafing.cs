@@ -77,7 +77,7 @@ public class Leafing : MonoBehaviour
                 LitterRorato();
             }
             // controller the move bounds.
-            Bounds b = Singleton<GameWeedManager>.Single.LeafActiveArea.bound;
+            Bounds b = GameWeedManager.Single.LeafActiveArea.bound;
             Vector3 min = b.min;
             Vector3 max = b.max;
             if (P.x < min.x)
@@ -103,7 +103,7 @@ public class Leafing : MonoBehaviour
 
     void OnDowmOver()
     {
-        Singleton<GameWeedManager>.Single.ReceiveNotificationLeafing();
+        GameWeedManager.Single.ReceiveNotificationLeafing();
     }
 
     static float leafbroom = 0;
@@ -148,7 +148,7 @@ public class Leafing : MonoBehaviour
         {
             collider.enabled = false;
             Destroy(this.gameObject);
-            Singleton<GameWeedManager>.Single.NotificationDestroyLeafing();
+            GameWeedManager.Single.NotificationDestroyLeafing();
 
             // dusttime is shared, so the sound plays at most once per 0.1 s across all leaves.
             if ((Time.time - dusttime) > 0.1f)
@@ -188,7 +188,7 @@ public class Leafing : MonoBehaviour
     /// <param name="P">P.</param>
     Vector3 JudgeBounds(Vector3 P)
     {
-        Bounds b = Singleton<GameWeedManager>.Single.LeafActiveArea.bound;
+        Bounds b = GameWeedManager.Single.LeafActiveArea.bound;
         Vector3 min = b.min;
         Vector3 max = b.max;
         if (P.x < min.x)

@@ -20,6 +20,6 @@ public class LevelButton : MonoBehaviour
     /// </summary>
     void OnClickBackButton()
     {
-        Singleton<RainRoot>.Single.DeleteObject();
+        RainRoot.Single.DeleteObject();
     }
 }

@@ -55,7 +55,7 @@ public class MoveBroom : TouchSingleBase<MoveBroom>
         if (ishandle)
         {
             ishandle = false;
-            Singleton<WeedBroom>.Single.MoveBackHand();
+            WeedBroom.Single.MoveBackHand();
         }
     }
 

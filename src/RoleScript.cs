@@ -51,7 +51,7 @@ public class RoleScript : TouchBaseSport {
 			}
 			else if(transform.position.y>25)
 			{
-				thisSprite.SetSprite(thisSprite.atlas,Singleton<GameSportLevel>.Single.getObjectDownIndex(TYPE));
+				thisSprite.SetSprite(thisSprite.atlas,GameSportLevel.Single.getObjectDownIndex(TYPE));
 			}
 			else
 			{
@@ -93,7 +93,7 @@ public class RoleScript : TouchBaseSport {
 		SportBase gs =null;
 		if(whichUsed)
 		{
-			if(Singleton<GameSportLevel>.Single.IsHitIconBoxCollider(T,TYPE))
+			if(GameSportLevel.Single.IsHitIconBoxCollider(T,TYPE))
 			{
 				HGSound.sound_sp_uiback();
 				Destroy(gameObject);
@@ -141,7 +141,7 @@ public class RoleScript : TouchBaseSport {
 		if(r==null)
 		{
 			r = gameObject.AddComponent<exSpriteAnimation>();
-			r.AddAnimation(Singleton<GameSportLevel>.Single.getSwimmingAnimClip(TYPE));
+			r.AddAnimation(GameSportLevel.Single.getSwimmingAnimClip(TYPE));
 		}
 		return r;
 	}

@@ -36,7 +36,7 @@ public class SportDaXiang : SportBase {
 		GetComponent<Animator>().SetInteger("Run",1);
 		tempRoles = gs;
 		slidesMan.enabled = true;
-		slidesMan.SetSprite(slidesMan.atlas,Singleton<GameSportLevel>.Single.getIndexOfDaXiang(gs.TYPE));
+		slidesMan.SetSprite(slidesMan.atlas,GameSportLevel.Single.getIndexOfDaXiang(gs.TYPE));
 		Invoke("SlidesToChannel",1.0f);
 		LineUpAddOne(gs);
 		HGSound.sound_sp_slides();

@@ -106,7 +106,7 @@ public class SportQiaoQiaoBan : SportBase {
 
 	private void SetSprite(exSprite e,int TYPE)
 	{
-		e.SetSprite(e.atlas,Singleton<GameSportLevel>.Single.getIndexOfQiaoQiaoBan(TYPE));
+		e.SetSprite(e.atlas,GameSportLevel.Single.getIndexOfQiaoQiaoBan(TYPE));
 	}
 
 	private void JudgeWhoStayNew()

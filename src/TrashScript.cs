@@ -111,7 +111,7 @@ public class TrashScript : TouchBase
         {   
             Vector3 p = transform.position;
             // Two litter types share one bin, e.g. types 2 and 3 both go to bin 1.
-            if (Singleton<GameTrash>.Single.IsHitTrashBoxBound(p, type / 2))
+            if (GameTrash.Single.IsHitTrashBoxBound(p, type / 2))
             {
                 // A sprite copy stays at the drop point to fade out, because this object is
                 // destroyed below.
@@ -123,7 +123,7 @@ public class TrashScript : TouchBase
                     temp.transform.position = this.transform.position;
                     temp.transform.localRotation = this.transform.localRotation;
                 }
-                Singleton<GameTrash>.Single.PlatStarEffect(type/2);
+                GameTrash.Single.PlatStarEffect(type/2);
                 Object.Destroy(this.gameObject);
                 HGSound.sound_tr_single();
                 // Destroy is deferred to the end of the frame, so a release can still arrive

@@ -90,7 +90,7 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
         {
             if (nowhandexist.Count <= 0)
             {
-                Singleton<GameWeedManager>.Single.NotificationDestroyWeedsOK();
+                GameWeedManager.Single.NotificationDestroyWeedsOK();
             }
         }
         else
