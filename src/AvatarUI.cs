@@ -18,7 +18,7 @@ public class AvatarUI : TouchBaseSport
 	void Start()
 	{
 		// The name must end in a 1-based digit, so "…3" gives TYPE 2. TYPE -1 marks an empty slot.
-		TYPE = name[name.Length - 1] - 48 - 1;
+		TYPE = name[name.Length - 1] - '0' - 1;
 		showSprite.SetSprite(showSprite.atlas, GameSportLevel.Single.GetAvatarIconBGIndex(TYPE)); 
 		GameSportLevel.Single.AddAvatarUIScriptList(this , TYPE);
 	}

@@ -62,7 +62,7 @@ public class ClearanceAnimation : MonoBehaviour {
 	}
 
 	void GotoCloseScreen (float from, float to, float time, iTween.EaseType type) {
-		iTween.ValueTo (gameObject, iTween.Hash ("onupdate", "onValueUpdate", "from", from * 1f, "to", to, "time", time, "easetype", type, "oncomplete", "OnCompleteTarget", "oncompletetarget", gameObject));
+		iTween.ValueTo (gameObject, iTween.Hash ("onupdate", "onValueUpdate", "from", from, "to", to, "time", time, "easetype", type, "oncomplete", "OnCompleteTarget", "oncompletetarget", gameObject));
 
 		// 音效
 		HGSound.sound_util_level ();

@@ -13,7 +13,7 @@ public class GameFadeTo : MonoBehaviour
 	}
 
 	public void FadeTo (float from, float to, float time) {
-		iTween.ValueTo (gameObject, iTween.Hash ("onupdate", "onValueUpdate", "from", from * 1f, "to", to, "time", time, "oncomplete", "OnCompleteTarget", "oncompletetarget", gameObject));
+		iTween.ValueTo (gameObject, iTween.Hash ("onupdate", "onValueUpdate", "from", from, "to", to, "time", time, "oncomplete", "OnCompleteTarget", "oncompletetarget", gameObject));
 	}
 
 	/// <summary>
@@ -27,7 +27,7 @@ public class GameFadeTo : MonoBehaviour
 		Color c = exsprite.color;
 		
 		c.a = t;
-		exsprite.color = c;;
+		exsprite.color = c;
 	}
 
 	void OnCompleteTarget () {

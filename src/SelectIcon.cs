@@ -26,7 +26,7 @@ public class SelectIcon : TouchBase
 		// The fifth character of the name must be a digit. It picks the click sprite and the
 		// level, so '3' gives sel_icon_clk_3 and level 2 + 3 = 5.
 		clickname += name[4];
-		level += name[4] - 48;
+		level += name[4] - '0';
 		
 		old = sp.index;
 		now = sp.atlas.GetIndexByName(clickname);

@@ -34,7 +34,7 @@ public class TrashScript : TouchBase
     {
         if (rigidbody != null)
         {
-            Object.Destroy(rigidbody);
+            Destroy(rigidbody);
         }
 
         this.srcPosition = this.transform.position;
@@ -59,9 +59,9 @@ public class TrashScript : TouchBase
         rigidbody.sleepAngularVelocity = 2f;
         exSprite m = GetComponent<exSprite>();
         string name = m.atlas.elements[m.index].name;
-        // A digit character minus 48 gives its value, so a ninth character of '3' gives type 3.
+        // A digit character minus '0' gives its value, so a ninth character of '3' gives type 3.
         // The sprite name needs a digit at index 8.
-        type = name[8] - 48;
+        type = name[8] - '0';
         this.mysprite = m;
         Invoke("RemoveAllRigibody", 5f);
 
@@ -124,7 +124,7 @@ public class TrashScript : TouchBase
                     temp.transform.localRotation = this.transform.localRotation;
                 }
                 GameTrash.Single.PlatStarEffect(type/2);
-                Object.Destroy(this.gameObject);
+                Destroy(this.gameObject);
                 HGSound.sound_tr_single();
                 // Destroy is deferred to the end of the frame, so a release can still arrive
                 // afterwards. This flag silences its return sound.
