@@ -35,7 +35,7 @@ public class AvatarUI : TouchBaseSport
 		}
 	}
 	
-	public void ShowShowShanShan()
+	public void ShowShanShan()
 	{
 		if(TYPE != -1)
 		{

@@ -18,7 +18,7 @@ public class ClearanceAnimation : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SafeSprite ();
-		SafeMainmcamera ();
+		SafeMainCamera ();
 
 		sprite.anchor = exPlane.Anchor.TopLeft;
 
@@ -45,7 +45,7 @@ public class ClearanceAnimation : MonoBehaviour {
 		return sprite;
 	}
 
-	Camera SafeMainmcamera () {
+	Camera SafeMainCamera () {
 		if (mcamera == null) {
 			mcamera = Camera.main;
 		}

@@ -25,7 +25,7 @@ public class GameSportLevel : Singleton<GameSportLevel>
 	private int[] AVATAR_IC_INDEX = new int[]{-1,-1,-1,-1,-1};
 	//世界中角色头像index
 	private int[] ROLES_PNG_INDEX = new int[]{-1,-1,-1,-1,-1};
-	private AvatarUI[] avatarIconScrit = new AvatarUI[5];
+	private AvatarUI[] avatarIconScript = new AvatarUI[5];
 
 	static string TAG_SPORTROLE = "sportroles";
 
@@ -108,9 +108,9 @@ public class GameSportLevel : Singleton<GameSportLevel>
 
 	private void ShanShanAnimation()
 	{
-		foreach(AvatarUI e in avatarIconScrit)
+		foreach(AvatarUI e in avatarIconScript)
 		{
-			e.ShowShowShanShan();
+			e.ShowShanShan();
 		}
 	}
 
@@ -126,7 +126,7 @@ public class GameSportLevel : Singleton<GameSportLevel>
 
 	public void AddAvatarUIScriptList(AvatarUI s , int x)
 	{
-		avatarIconScrit[x] = s;
+		avatarIconScript[x] = s;
 	}
 
 	public void InstanceOneRole(int x,Vector3 T)
@@ -149,13 +149,13 @@ public class GameSportLevel : Singleton<GameSportLevel>
 	public bool IsHitIconBoxCollider(Vector3 T,int type)
 	{
 		T.z = 0;
-		for(int i=0;i<avatarIconScrit.Length;i++)
+		for(int i=0;i<avatarIconScript.Length;i++)
 		{
-			if(avatarIconScrit[i].collider!=null)
+			if(avatarIconScript[i].collider!=null)
 			{
-				if(avatarIconScrit[i].collider.bounds.Contains(T))
+				if(avatarIconScript[i].collider.bounds.Contains(T))
 				{
-					avatarIconScrit[i].GoBackIcon(type,T);
+					avatarIconScript[i].GoBackIcon(type,T);
 					return true;
 				}
 			}
@@ -165,11 +165,11 @@ public class GameSportLevel : Singleton<GameSportLevel>
 
 	public void SearchWhichEmpty(int type,Vector3 T)
 	{
-		for(int i=0;i<avatarIconScrit.Length;i++)
+		for(int i=0;i<avatarIconScript.Length;i++)
 		{
-			if(avatarIconScrit[i].IsEmptyAvatar())
+			if(avatarIconScript[i].IsEmptyAvatar())
 			{
-				avatarIconScrit[i].GoBackIcon(type,T);
+				avatarIconScript[i].GoBackIcon(type,T);
 				break;
 			}
 		}

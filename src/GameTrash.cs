@@ -34,7 +34,7 @@ public class GameTrash : Singleton<GameTrash> {
 		return (bd.Contains(T));
 	}
 
-	public void PlatStarEffect(Vector3 T)
+	public void PlayStarEffect(Vector3 T)
 	{
 		Instantiate(StarEffect,T,Quaternion.identity);
 
@@ -44,11 +44,11 @@ public class GameTrash : Singleton<GameTrash> {
 		}
 	}
 
-	public void PlatStarEffect(int x)
+	public void PlayStarEffect(int x)
 	{
 		Vector3 T = TrashBoxObject[x].transform.position;
 		T.z = -0.02f;
-		PlatStarEffect(T);
+		PlayStarEffect(T);
 	}
 
 	private void PlayGloalEffect()

@@ -34,7 +34,7 @@ public class Leafing : MonoBehaviour
     /// <summary>
     /// SetTargetHeight replaces this right after Instantiate, before the first Update.
     /// </summary>
-    float ddy = -400;
+    float targetHeight = -400;
     bool isDown = true;
 
     string[] text_name =
@@ -53,15 +53,15 @@ public class Leafing : MonoBehaviour
             transform.position -= Vector3.up * (Time.deltaTime * pos_speed);
             transform.eulerAngles += Vector3.forward * Time.deltaTime * rot_speed;
 
-            if (transform.position.y < ddy)
+            if (transform.position.y < targetHeight)
             {
                 // On landing, the current pose becomes the rest target for broom pushes.
                 isDown = false;
                 isBroom = true;
 
-                disposition = transform.position;
-                disoulajiao = transform.eulerAngles;
-                OnDowmOver();
+                targetPosition = transform.position;
+                targetAngles = transform.eulerAngles;
+                OnDownOver();
             }
         }
 
@@ -69,12 +69,12 @@ public class Leafing : MonoBehaviour
         {
             Vector3 P = transform.position;
             // z is copied in so the distance counts only x and y.
-            disposition.z = P.z;
+            targetPosition.z = P.z;
             // Within 3 units the leaf stops. Otherwise it moves at 500 units/s.
-            if (Vector3.Distance(P, disposition) > 3f)
+            if (Vector3.Distance(P, targetPosition) > 3f)
             {
-                P = Vector3.MoveTowards(transform.position, disposition, Time.deltaTime * 500);
-                LitterRorato();
+                P = Vector3.MoveTowards(transform.position, targetPosition, Time.deltaTime * 500);
+                LittleRotate();
             }
             // controller the move bounds.
             Bounds b = GameWeedManager.Single.LeafActiveArea.bound;
@@ -101,7 +101,7 @@ public class Leafing : MonoBehaviour
         }
     }
 
-    void OnDowmOver()
+    void OnDownOver()
     {
         GameWeedManager.Single.ReceiveNotificationLeafing();
     }
@@ -114,9 +114,9 @@ public class Leafing : MonoBehaviour
     bool isBroom = false;
 
 
-    Vector3 disposition = new Vector3();
+    Vector3 targetPosition = new Vector3();
 
-    private Vector3  disoulajiao = new Vector3();
+    private Vector3  targetAngles = new Vector3();
 
     void OnTriggerStay(Collider t)
     {
@@ -134,10 +134,10 @@ public class Leafing : MonoBehaviour
             p2.z = 0;
             var dir = Vector3.Normalize(p1 - p2);
             // Target is 60 units away from the broom centre in x and y, then clamped to the area.
-            disposition = this.transform.position + dir * 60f;
-            disposition = JudgeBounds(disposition);
+            targetPosition = this.transform.position + dir * 60f;
+            targetPosition = JudgeBounds(targetPosition);
             // Adds a random turn of up to ±120 degrees.
-            disoulajiao = this.transform.eulerAngles + Vector3.forward * UnityEngine.Random.Range(-120, 120);
+            targetAngles = this.transform.eulerAngles + Vector3.forward * UnityEngine.Random.Range(-120, 120);
 
             if ((Time.time - leafbroom) > 0.2f)
             {
@@ -165,19 +165,19 @@ public class Leafing : MonoBehaviour
     /// <param name="y">The y coordinate.</param>
     public void SetTargetHeight(float y)
     {
-        this.ddy = y;
+        this.targetHeight = y;
     }
 
     /// <summary>
-    /// Litters the rorato.
+    /// Turns a little towards the target angle.
     /// </summary>
-    void LitterRorato()
+    void LittleRotate()
     {
         Vector3 r = transform.eulerAngles;
-        if (Mathf.Abs(Mathf.DeltaAngle(r.z, disoulajiao.z)) > 3f)
+        if (Mathf.Abs(Mathf.DeltaAngle(r.z, targetAngles.z)) > 3f)
         {
             // Turns at most 11 degrees per frame, not per second.
-            r.z = Mathf.MoveTowardsAngle(r.z, disoulajiao.z, 11f);
+            r.z = Mathf.MoveTowardsAngle(r.z, targetAngles.z, 11f);
         }
         transform.eulerAngles = r;
     }

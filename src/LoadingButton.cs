@@ -25,7 +25,7 @@ public class LoadingButton : TouchSingleBase<LoadingButton>
 		}
 		
 		isdown = true;
-		MoreBiger();
+		MoreBigger();
 		return true;
 	}
 
@@ -52,7 +52,7 @@ public class LoadingButton : TouchSingleBase<LoadingButton>
 		MoreSmaller();
 	}
 	
-	void MoreBiger()
+	void MoreBigger()
 	{
 		iTween.Stop(gameObject);
 		iTween.ScaleTo(gameObject, Vector3.one * 1.1f, 0.5f);

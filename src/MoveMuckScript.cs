@@ -5,7 +5,7 @@ public class MoveMuckScript : TouchSingleBase<MoveMuckScript>
 	Transform Point;
 	private OnHandScript handObject;
 	private float scaleXiShu = 1.1f;
-	bool Isnot = true;
+	bool handback = true;
 	
 	/// <summary>
 	/// The prefab must contain a child named "point", because OnTouchMove reads that child's
@@ -25,8 +25,8 @@ public class MoveMuckScript : TouchSingleBase<MoveMuckScript>
 	public override bool OnTouchDown( Vector3 T )
 	{
 		// Only the first touch sends the hand away. Later pickups only enlarge the muck.
-		if (Isnot) {
-			Isnot = false;
+		if (handback) {
+			handback = false;
 			if (handObject != null) {
 				handObject.GetLastOneSeek();
 			}

@@ -6,7 +6,7 @@ public class MoveWaterScript : TouchSingleBase<MoveWaterScript>
 	
 	private OnHandScript handObject;
 	private float scaleXiShu = 1.1f;
-	bool Isnot = true;
+	bool handback = true;
 	
 	void Start()
 	{
@@ -17,8 +17,8 @@ public class MoveWaterScript : TouchSingleBase<MoveWaterScript>
 
 	public override bool OnTouchDown( Vector3 T )
 	{
-		if (Isnot) {
-			Isnot = false;
+		if (handback) {
+			handback = false;
 			if (handObject != null) {
 				handObject.GetLastOneSeek();
 			}
@@ -59,7 +59,7 @@ public class MoveWaterScript : TouchSingleBase<MoveWaterScript>
 		iTween.RotateTo(gameObject, new Vector3(0, 0, 45f), 0.5f);
 		// Spraying follows the enlarged state. It starts on touch down and stops on release or
 		// drag out.
-		Transmitter.Single.IsnotShootWater(true);
+		Transmitter.Single.SetShootWater(true);
 		sound.Play();
 	}
 
@@ -68,7 +68,7 @@ public class MoveWaterScript : TouchSingleBase<MoveWaterScript>
 		iTween.Stop(gameObject);
 		iTween.ScaleTo(gameObject, Vector3.one, 0.5f);
 		iTween.RotateTo(gameObject, Vector3.zero, 0.5f);
-		Transmitter.Single.IsnotShootWater(false);
+		Transmitter.Single.SetShootWater(false);
 		sound.Pause();
 	}
 }

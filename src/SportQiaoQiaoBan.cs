@@ -65,10 +65,10 @@ public class SportQiaoQiaoBan : SportBase {
 
 	private void AnimationPlayFrame(int n)
 	{
-		SetFrameOffect(n);
+		SetFrameOffset(n);
 	}
 
-	private  void SetFrameOffect(int n)
+	private  void SetFrameOffset(int n)
 	{
 		Vector3 V = LeftRole.transform.localPosition;
 		V.y = offsetPositionYLeft[n];

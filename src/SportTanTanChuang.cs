@@ -13,7 +13,7 @@ public class SportTanTanChuang : SportBase {
 		"TanchaungClipRoles4","TanchaungClipRoles5"};
 	protected string clipname = "tantanchuang";
 	//跳动偏移
-	private float[] animOffect = new float[]{0,0,0,0,0,40,70,25,0,0,0};
+	private float[] animOffset = new float[]{0,0,0,0,0,40,70,25,0,0,0};
 	
 	public override void OnAwakeScript ()
 	{
@@ -65,7 +65,7 @@ public class SportTanTanChuang : SportBase {
 	{
 		Vector3 T = roleAnimation.transform.position;
 		Vector3 oldPostemp = oldPosition;
-		oldPostemp.y +=animOffect[x];
+		oldPostemp.y +=animOffset[x];
 		oldPostemp.z = T.z;
 		roleAnimation.transform.position = oldPostemp;
 		if(x==1)

@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class TouchBaseSport : TouchBase {
 
-	private static bool witchhadTouch = false;
+	private static bool whichhadTouch = false;
 	private static TouchBaseSport tempHadTouch;
 	
 	protected static void SetTouchOne(bool f,TouchBaseSport T=null)
 	{
 		tempHadTouch = T;
-		witchhadTouch = f;
+		whichhadTouch = f;
 	}
 	
 	protected static bool GetTouchOne()
 	{
-		return witchhadTouch;
+		return whichhadTouch;
 	}
 
 	protected static TouchBaseSport GetTouchOneScript()

@@ -38,7 +38,7 @@ public class Transmitter : Singleton<Transmitter>
 		Destroy(ob,0.5f);
 	}
 	
-	public void IsnotShootWater(bool T)
+	public void SetShootWater(bool T)
 	{
 		isShoot = T;
 	}

@@ -30,7 +30,7 @@ public class TrashScript : TouchBase
     /// resting pose becomes the return point for a cancelled drag. Touches are accepted only from
     /// here on.
     /// </summary>
-    private void RemoveAllRigibody()
+    private void RemoveAllRigidbody()
     {
         if (rigidbody != null)
         {
@@ -52,7 +52,7 @@ public class TrashScript : TouchBase
     {
 
         hittime = 0;
-        // Touch stays off until RemoveAllRigibody runs.
+        // Touch stays off until RemoveAllRigidbody runs.
         CloseTouchEvent();
         ClearDragOutState();
         rigidbody.sleepVelocity = 2f;
@@ -63,7 +63,7 @@ public class TrashScript : TouchBase
         // The sprite name needs a digit at index 8.
         type = name[8] - '0';
         this.mysprite = m;
-        Invoke("RemoveAllRigibody", 5f);
+        Invoke("RemoveAllRigidbody", 5f);
 
     }
     void OnCollisionEnter(Collision collision)
@@ -123,7 +123,7 @@ public class TrashScript : TouchBase
                     temp.transform.position = this.transform.position;
                     temp.transform.localRotation = this.transform.localRotation;
                 }
-                GameTrash.Single.PlatStarEffect(type/2);
+                GameTrash.Single.PlayStarEffect(type/2);
                 Destroy(this.gameObject);
                 HGSound.sound_tr_single();
                 // Destroy is deferred to the end of the frame, so a release can still arrive

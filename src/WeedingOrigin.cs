@@ -6,10 +6,10 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
 {
     public GameObject[] Objects;
     public GameObject stareffect;
-    List<GameObject> nowhandexist  = new List<GameObject>();
-    List<Vector3> temprandexit = new List<Vector3>();
-    int tempWeeds = 0;
-    int tempMaxWeeds = 30;
+    List<GameObject> shownWeeds  = new List<GameObject>();
+    List<Vector3> freePositions = new List<Vector3>();
+    int countWeeds = 0;
+    int maxWeeds = 30;
 
     // Use this for initialization
     void Start()
@@ -20,7 +20,7 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
 
         for (int i = 0; i < t.Length; i++)
         {
-            temprandexit.Add(t[i].position + Vector3.right * -1000);
+            freePositions.Add(t[i].position + Vector3.right * -1000);
         }
     }
 
@@ -32,16 +32,16 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
 
     void ShowOnce()
     {
-        int count = temprandexit.Count;
+        int count = freePositions.Count;
         if (count <= 0)
         {
             return;
         }
 
         int index = UnityEngine.Random.Range(0, count);
-        Vector3 P = temprandexit[index];
+        Vector3 P = freePositions[index];
         // Taking the spot out stops two weeds from sharing it. ClickToMe puts it back.
-        temprandexit.Remove(P);
+        freePositions.Remove(P);
 
         // Range(0, 200) / 100 is 0 or 1, so only the first two Objects are used and at least two
         // are needed.
@@ -54,9 +54,9 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
         // Grows to full size over 3 s.
         iTween.ScaleTo(g, Vector3.one,3f);
 
-        ++tempWeeds;
+        ++countWeeds;
 
-        nowhandexist.Add(g);
+        shownWeeds.Add(g);
 
         HGSound.sound_weed_showgrass();
     }
@@ -74,9 +74,9 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
     {
         Vector3 P = g.transform.position;
 
-        nowhandexist.Remove(g);
+        shownWeeds.Remove(g);
         // The freed spot returns to the pool.
-        temprandexit.Add(P);
+        freePositions.Add(P);
         Destroy(g);
 
         GameObject g2 = Instantiate(stareffect) as GameObject;
@@ -86,9 +86,9 @@ public class WeedingOrigin : Singleton<WeedingOrigin>
 
         // A replacement spawns only while 30 or fewer have spawned, so at most 31 appear. The game
         // ends once they are all pulled.
-        if (tempWeeds > tempMaxWeeds)
+        if (countWeeds > maxWeeds)
         {
-            if (nowhandexist.Count <= 0)
+            if (shownWeeds.Count <= 0)
             {
                 GameWeedManager.Single.NotificationDestroyWeedsOK();
             }

@@ -4,10 +4,10 @@ public class Yazi : TouchSingleBase<Yazi> {
 	
 	public GameObject tempPointObject;
 	
-	Animator animtor;
+	Animator animator;
 	//鸭子跳水
 	void Start () {
-		animtor = GetComponent<Animator>();
+		animator = GetComponent<Animator>();
 	}
 
 	public override bool OnTouchDown (Vector3 T)
@@ -39,9 +39,9 @@ public class Yazi : TouchSingleBase<Yazi> {
 
 	private void WaitForClearState()
 	{
-		if(animtor!=null)
+		if(animator!=null)
 		{
-			animtor.SetInteger("Run",0);
+			animator.SetInteger("Run",0);
 		}
 	}
 
