@@ -2,22 +2,22 @@ using UnityEngine;
 
 public class Extern : MonoBehaviour {
 	
-	public static exSpriteAnimClip getSportRoleAnimClip(exAtlas text, string[] textList)
+	public static exSpriteAnimClip getSportRoleAnimClip(exAtlas atlas, string[] spriteNames)
 	{
-		int all = textList.Length;
+		int all = spriteNames.Length;
 		exSpriteAnimClip mclip = ScriptableObject.CreateInstance<exSpriteAnimClip>();
 		mclip.stopAction = exSpriteAnimClip.StopAction.STOP;
 		mclip.speed = 1.0f;
 		// Every frame lasts 1/6 s, so 12 names give a 2 s clip.
 		mclip.length = (1f /6f) * all;
 		
-		for (int i = 0; i < textList.Length; i++) {
-			string nameCurrent =textList[i];
-			int index_ntame = text.GetIndexByName(nameCurrent);
+		for (int i = 0; i < spriteNames.Length; i++) {
+			string nameCurrent =spriteNames[i];
+			int index = atlas.GetIndexByName(nameCurrent);
 
 			exSpriteAnimClip.FrameInfo frameInfo = new exSpriteAnimClip.FrameInfo();
-			frameInfo.atlas = text;
-			frameInfo.index = index_ntame;
+			frameInfo.atlas = atlas;
+			frameInfo.index = index;
 			frameInfo.length =  1f /6f;
 			mclip.frameInfos.Add(frameInfo);
 			
